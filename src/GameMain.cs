@@ -1,4 +1,5 @@
 using UnityEngine;
+using Analytics = UnityEngine.Analytics;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -373,6 +374,9 @@ public class GameMain : MonoBehaviour
 		ClickEffect = GameObject.Find("ClickEffect");
 
 		ReturnBtnEffect = GameObject.Find("ReturnBtnEffect");
+		
+		//【オープニングを格納】
+		OPObj = GameObject.Find("Opening");
 		
 		//【アドフレームを消す】
 		GameObject.Find("ADFrame").GetComponent<Transform>().gameObject.SetActive(false);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Exposes Quit as a public entry point; calling it changes no state.
+/// Exposes Quit as a public entry point that ends the application.
 /// </summary>
 public class QuitApplication : MonoBehaviour {
     
@@ -12,5 +12,6 @@ public class QuitApplication : MonoBehaviour {
     
     public void Quit()
     {
+        Application.Quit();
     }
 }

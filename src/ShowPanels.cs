@@ -18,7 +18,8 @@ public class ShowPanels : MonoBehaviour
 
 	public void ShowOptionsPanel()
 	{
-
+		optionsPanel.SetActive(true);
+		optionsTint.SetActive(true);
 	}
 
 
