@@ -64,7 +64,7 @@ public class OwnClassesTests : PlayTest
 	}
 
 	[Fact]
-	public void Singletons_OneOfEachKeptOverLoads()
+	public void Job31_OneOfEachKeptOverLoads()
 	{
 		Start();
 		NewGame();

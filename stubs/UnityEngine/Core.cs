@@ -91,7 +91,7 @@ namespace UnityEngine
 			if (active == value) return;
 			List<Behaviour> before = Engine.LiveBehaviours(this);
 			active = value;
-			List<Behaviour> after = Engine.LiveBehaviours(this);
+			List<Behaviour> after = Engine.LiveBehaviours(this, true);
 			foreach (Behaviour b in before.Except(after)) Engine.Call(b, "OnDisable");
 			foreach (Behaviour b in after.Except(before)) Engine.Enable(b);
 		}
@@ -312,19 +312,20 @@ namespace UnityEngine
 			if (!b.destroyed && b.gameObject.activeInHierarchy && b.enabled) Call(b, "OnEnable");
 		}
 
-		internal static List<Behaviour> LiveBehaviours(GameObject root)
+		/// <summary>The enabled behaviours under an object that take part in the life cycle (with those not yet awoken if asked).</summary>
+		internal static List<Behaviour> LiveBehaviours(GameObject root, bool withUnawoken = false)
 		{
 			var list = new List<Behaviour>();
-			Collect(root.transform, list);
+			Collect(root.transform, list, withUnawoken);
 			return list;
 		}
 
-		static void Collect(Transform t, List<Behaviour> list)
+		static void Collect(Transform t, List<Behaviour> list, bool withUnawoken)
 		{
 			if (!t.gameObject.activeInHierarchy) return;
 			foreach (Component c in t.gameObject.components)
-				if (c is Behaviour b && b.enabled && b.awoken) list.Add(b);
-			foreach (Transform child in t.children.ToList()) Collect(child, list);
+				if (c is Behaviour b && b.enabled && (b.awoken || withUnawoken)) list.Add(b);
+			foreach (Transform child in t.children.ToList()) Collect(child, list, withUnawoken);
 		}
 
 		static IEnumerable<Behaviour> Behaviours()
