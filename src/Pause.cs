@@ -78,6 +78,8 @@ public class Pause : MonoBehaviour {
         AdWaitTime = UIObj.GetComponent<StartOptions>().AdWaitTime_Base;
         
         if (Application.internetReachability != NetworkReachability.NotReachable) {
+            StartCoroutine("Dis_GetServerData");
+            StartCoroutine("Dis_NewReleaseDialog");
         }
 
         // The language name is compared as text from the SystemLanguage enum; any language not

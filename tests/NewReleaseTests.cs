@@ -1,0 +1,52 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 23: the new-release dialog from the game server, through the server stand-in.</summary>
+public class NewReleaseTests : PlayTest
+{
+	[Fact]
+	public void Job23_DialogInTheSystemLanguageOpensTheRelease()
+	{
+		Start("Japanese", "Android");
+		Play("wait 6.4");
+		Assert.False(DialogManager.Instance.IsOpen);
+		Play("wait 0.2");
+		Assert.Equal("新作のお知らせ", DialogManager.Instance.Title);
+		Assert.Contains("[Dialog] 新作のお知らせ | 新しい脱出ゲームを公開しました。遊んでみませんか？ | [見てみる] [あとで]", Engine.Log);
+		Play("answer yes");
+		Assert.Equal("https://play.google.com/store/apps/details?id=com.example.newrelease", LastURL);
+	}
+
+	[Fact]
+	public void Job23_NoAnswerOpensNothing()
+	{
+		Start(platform: "IPhonePlayer");
+		Play("wait 7");
+		Assert.Equal("New release", DialogManager.Instance.Title);
+		Play("answer no");
+		Assert.Null(LastURL);
+		Assert.False(DialogManager.Instance.IsOpen);
+	}
+
+	[Fact]
+	public void Job23_NoDialogWithoutAnOKFlag()
+	{
+		string data = GameServer.DataFile;
+		string other = Path.Combine(Path.GetTempPath(), "server-" + System.Guid.NewGuid().ToString("N") + ".json");
+		File.WriteAllText(other, File.ReadAllText(data).Replace("\"GetData_Flag\": \"OK\"", "\"GetData_Flag\": \"NG\""));
+		GameServer.DataFile = other;
+		try
+		{
+			Start(platform: "Android");
+			Play("wait 7");
+		}
+		finally
+		{
+			GameServer.DataFile = data;
+			File.Delete(other);
+		}
+		Assert.False(DialogManager.Instance.IsOpen);
+		Assert.Contains("最新作ページに飛ぶダイアログ表示", Engine.Log);
+	}
+}
