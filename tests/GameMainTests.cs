@@ -308,4 +308,16 @@ public class GameMainTests : PlayTest
 		Assert.False(Obj("PausePanel").activeSelf);
 		Assert.Contains("[Sound] stop bgm_roommain", Said);
 	}
+
+	[Theory]
+	[InlineData("Japanese", "応援する")]
+	[InlineData("Korean", "응원")]
+	[InlineData("ChineseTraditional", "支持")]
+	[InlineData("German", "RATE IT NOW")]
+	public void Job24_ReviewPromptInTheSystemLanguage(string language, string yes)
+	{
+		Start(language);
+		Assert.Equal(yes, Get<Text>("ReviewAskButtonYesText").text);
+		Assert.False(Obj("ReviewAsk").activeSelf);
+	}
 }

@@ -70,7 +70,8 @@ public static class Player
 				Engine.Step();
 				break;
 			case "wait":
-				int frames = (int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / Engine.FrameStep);
+				if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Say("wait takes seconds, e.g. wait 1.5");
+				int frames = (int)Math.Round(seconds / Engine.FrameStep);
 				for (int i = 0; i < frames && !Engine.QuitRequested; i++) Engine.Step();
 				break;
 			case "background": Engine.Step(() => Engine.Broadcast("OnApplicationPause", true)); break;
@@ -126,7 +127,13 @@ public static class Player
 			Say("no such button: " + words[m]);
 			return;
 		}
-		object[] args = method.GetParameters().Select(p => Convert.ChangeType(words[m + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+		ParameterInfo[] parameters = method.GetParameters();
+		if (words.Length - m - 1 != parameters.Length)
+		{
+			Say(words[m] + " takes " + parameters.Length + " argument(s)");
+			return;
+		}
+		object[] args = parameters.Select(p => Convert.ChangeType(words[m + 1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
 		Engine.Step(() => method.Invoke(component, args));
 	}
 

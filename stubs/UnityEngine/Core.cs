@@ -377,7 +377,7 @@ namespace UnityEngine
 			if (hostAction != null)
 			{
 				try { hostAction(); }
-				catch (TargetInvocationException e) { Report(e.InnerException); }
+				catch (Exception e) { Report(e is TargetInvocationException t ? t.InnerException : e); }
 			}
 			foreach (Behaviour b in Running().Where(b => b.started).ToList())
 				if (!b.destroyed) Call(b, "Update");
