@@ -3,7 +3,6 @@
 // and prints what the game logs and what each stand-in does.
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
