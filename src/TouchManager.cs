@@ -37,7 +37,7 @@ public class TouchManager : MonoBehaviour
 			startPosition = position;
 			lastPosition = position;
 			startTime = Time.realtimeSinceStartup;
-			Raise(TouchStart, new CustomInputEventArgs(position, new Vector3(0, 0, 0)));
+			TouchStart?.Invoke(this, new CustomInputEventArgs(position, new Vector3(0, 0, 0)));
 			return;
 		}
 		if (!touching)
@@ -50,22 +50,22 @@ public class TouchManager : MonoBehaviour
 			lastPosition = position;
 			if (delta.x != 0 || delta.y != 0)
 			{
-				Raise(Drag, new CustomInputEventArgs(position, delta));
+				Drag?.Invoke(this, new CustomInputEventArgs(position, delta));
 			}
 			if (!flicking && Distance(startPosition, position) >= FlickDistance)
 			{
 				flicking = true;
-				Raise(FlickStart, Flick(position));
+				FlickStart?.Invoke(this, Flick(position));
 			}
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
 			touching = false;
-			Raise(TouchEnd, new CustomInputEventArgs(position, new Vector3(position.x - lastPosition.x, position.y - lastPosition.y, 0)));
+			TouchEnd?.Invoke(this, new CustomInputEventArgs(position, new Vector3(position.x - lastPosition.x, position.y - lastPosition.y, 0)));
 			if (flicking)
 			{
 				flicking = false;
-				Raise(FlickComplete, Flick(position));
+				FlickComplete?.Invoke(this, Flick(position));
 			}
 		}
 	}
@@ -93,14 +93,6 @@ public class TouchManager : MonoBehaviour
 	static float Distance(Vector3 a, Vector3 b)
 	{
 		return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
-	}
-
-	void Raise<TArgs>(EventHandler<TArgs> handler, TArgs args)
-	{
-		if (handler != null)
-		{
-			handler(this, args);
-		}
 	}
 }
 

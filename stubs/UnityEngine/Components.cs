@@ -103,7 +103,7 @@ namespace UnityEngine
 		public int height { get; protected set; }
 	}
 
-	public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
+	public enum TextureFormat { RGB24 = 3 }
 
 	public class Texture2D : Texture
 	{
@@ -115,7 +115,6 @@ namespace UnityEngine
 			pixels = new Color[width * height];
 		}
 		public void SetPixel(int x, int y, Color color) { pixels[y * width + x] = color; }
-		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
 		public void Apply() { }
 	}
 
@@ -159,7 +158,6 @@ namespace UnityEngine
 		public float volume = 1f;
 		public bool loop;
 		public bool isPlaying { get; private set; }
-		public readonly List<(AudioClip clip, float volume)> OneShots = new List<(AudioClip, float)>();
 
 		public void Play()
 		{
@@ -173,7 +171,6 @@ namespace UnityEngine
 		}
 		public void PlayOneShot(AudioClip clip, float volumeScale)
 		{
-			OneShots.Add((clip, volume * volumeScale));
 			Engine.Print("[Sound] " + clip?.name + " at volume " + (volume * volumeScale).ToString("0.00"));
 		}
 	}
@@ -233,7 +230,6 @@ namespace UnityEngine
 		public static readonly Dictionary<string, string> HostMap = new Dictionary<string, string>();
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		public string text { get; private set; } = "";
-		public string error { get; private set; }
 		public bool isDone { get; private set; }
 
 		public WWW(string url, WWWForm form)
@@ -244,9 +240,8 @@ namespace UnityEngine
 			{
 				HttpResponseMessage reply = client.Send(new HttpRequestMessage(HttpMethod.Post, uri) { Content = new FormUrlEncodedContent(form.fields) });
 				text = reply.Content.ReadAsStringAsync().Result;
-				if (!reply.IsSuccessStatusCode) error = ((int)reply.StatusCode).ToString();
 			}
-			catch (Exception e) { error = e.Message; }
+			catch (Exception) { } // a failed request leaves text empty, as in Unity
 			isDone = true;
 		}
 	}

@@ -166,7 +166,6 @@ namespace UnityEngine
 			}
 		}
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
 
 		public Transform Find(string name)
 		{
@@ -223,9 +222,7 @@ namespace UnityEngine
 		internal bool done;
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		internal float due = -1;
@@ -418,13 +415,6 @@ namespace UnityEngine
 				pendingDestroy.RemoveAt(0);
 				if (o.destroyed) continue;
 				if (o is GameObject go) DestroyObject(go);
-				else if (o is Component c)
-				{
-					if (c is Behaviour b && b.awoken && b.enabled && c.gameObject.activeInHierarchy) Call(b, "OnDisable");
-					c.destroyed = true;
-					if (c is Behaviour d && d.awoken) Call(d, "OnDestroy");
-					c.gameObject.components.Remove(c);
-				}
 				else o.destroyed = true;
 			}
 		}
