@@ -40,9 +40,11 @@ internal class FlashEffect : MonoBehaviour
 	void OnGUI()
 	{
 		// Fades at two units per second, so a full flash lasts about half a second; clamping caps
-		// the step at one on a long frame.
+		// the step at one on a long frame. OnGUI runs for several events a frame, so only the
+		// Repaint event steps the fade.
 		float delta = Mathf.Clamp01(Time.deltaTime * 2);
-		alpha = Mathf.Clamp01(alpha - delta);
+		if (Event.current.type == EventType.Repaint)
+			alpha = Mathf.Clamp01(alpha - delta);
 		GUI.color = new Color(1f, 1f, 1f, alpha);
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), texture);
 		

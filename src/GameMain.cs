@@ -890,12 +890,13 @@ public class GameMain : MonoBehaviour
     }
     
     void OnTouchEV(){
-        // After the opening ends, the idle-ad flag is raised again on every frame.
+        // After the opening ends, the idle-ad flag is raised again on every frame; a touch
+        // restarts the idle timer.
         if (OPEnd_Flag)
         {
             NotInputAd_Flag = true;
         }
-		if (NotInputAd_Flag) {
+		if (NotInputAd_Flag && Input.GetMouseButtonDown (0)) {
 			NotInputAd_OnTime = Time.realtimeSinceStartup;
 			NotInputAd_TimeInputFlag = true;
 		}

@@ -324,7 +324,8 @@ public class Pause : MonoBehaviour {
 
         Debug.Log(resultWWW.text);
         // エスケープシーケンス(Unicode)をデコードして文字に変換する処理
-        string decoded_text = Regex.Unescape(resultWWW.text);
+        // Only the \uXXXX sequences are decoded, so escaped quotes and backslashes stay valid JSON.
+        string decoded_text = Regex.Replace(resultWWW.text, @"\\u[0-9a-fA-F]{4}", m => Regex.Unescape(m.Value));
         Debug.Log("decoded_text:" + decoded_text);
 
         // A leading byte order mark before the opening brace is stripped because JsonUtility would
@@ -347,9 +348,9 @@ public class Pause : MonoBehaviour {
         // not advance.
         yield return new WaitForSeconds(6.5f);
         if (Application.internetReachability != NetworkReachability.NotReachable) {
-            // GetData_Flag is null when the fields were never filled from a reply, so no dialog is
-            // shown in that case.
-            if (GetServerDatas.GetData_Flag != null) {
+            // GetServerDatas is null after an empty reply, and GetData_Flag is null when the fields
+            // were never filled from a reply, so no dialog is shown in either case.
+            if (GetServerDatas != null && GetServerDatas.GetData_Flag != null) {
                 // Only the exact string "OK" from the server allows the dialog; any other value
                 // skips it but still logs below.
                 if (GetServerDatas.GetData_Flag == "OK") {
@@ -519,7 +520,7 @@ public class Pause : MonoBehaviour {
         });
 
         //ここにレビュー促進コードを設置
-        int rand = UnityEngine.Random.Range(0, 1);
+        int rand = UnityEngine.Random.Range(0, 2);
         Debug.Log("Rand:" + rand);
 
         // Once Review_Display has reached 1 or more, the interstitial branch is forced instead of

@@ -89,9 +89,8 @@ public class StartOptions : MonoBehaviour {
 		//基礎文言生成
 		Review_AURL = "https://play.google.com/store/apps/details?id=" + BundleID;
 			// Rebuilt on every Awake, so any Inspector value for Review_AURL is overwritten. The
-			// hl=ja suffix is always appended, with its separator written as the entity &amp;
-			// rather than a bare &.
-			Review_AURL = Review_AURL + "&amp;hl=ja";
+			// hl=ja suffix is always appended.
+			Review_AURL = Review_AURL + "&hl=ja";
 	}
 
 	void Start ()
@@ -209,7 +208,7 @@ public class StartOptions : MonoBehaviour {
 					// another script must set it before a press.
 					animColorFade.SetTrigger ("fade");
 				} 
-				else 
+				else if (!changeScenes) 
 				{
 					//Starting game within the same scene
 
@@ -308,7 +307,7 @@ public class StartOptions : MonoBehaviour {
 
 					animColorFade.SetTrigger ("fade");
 				} 
-				else 
+				else if (!changeScenes) 
 				{
 					//Starting game within the same scene
 

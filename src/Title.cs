@@ -456,10 +456,6 @@ public class Title : MonoBehaviour {
             }
             else
             {
-                //▼アナリティクス
-                SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_OtherApp_Page++;       //他社もっと遊ぶボタンを広告表示の方でタップしたページ数
-                Analytics.CustomEvent("Title", new Dictionary<string, object> { { "AnTitle_OtherApp_Page", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_OtherApp_Page } });
-                //▲アナリティクス
                 GameObject.Find("select_Other").GetComponent<Renderer>().enabled = true;    //表示
                 if (Application.platform == RuntimePlatform.IPhonePlayer)
                 {

@@ -26,6 +26,19 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
+	public void Job09_NinetySecondsIdleAfterTheOpeningShowAnInterstitial()
+	{
+		Start(platform: "Android");
+		NewGame();
+		int ads = Ads;
+		Play("wait 60", "tap move_view_6", "wait 60");
+		Assert.Equal(ads, Ads);
+		Play("wait 31");
+		Assert.Equal(ads + 1, Ads);
+		Assert.Equal(1, Counts.AnAdmob_NotInput);
+	}
+
+	[Fact]
 	public void Job10_WallsZoomAndReturn()
 	{
 		Start();
@@ -207,6 +220,34 @@ public class GameMainTests : PlayTest
 		Assert.Equal(1, Counts.AnOptions_SaveAd);
 	}
 
+	/// <summary>Saves from the pause menu until a save rolls the review (0); returns the saves that rolled an interstitial.</summary>
+	int SaveUntilTheReviewRolls()
+	{
+		Play("tap icon_options");
+		int interstitials = 0;
+		for (; interstitials < 20; interstitials++)
+		{
+			Play("click UI Pause.OptionsSave", "wait 0.1");
+			if (Roll(Said) == 0) break;
+			Assert.True(Obj("PausePanel").activeInHierarchy);
+		}
+		return interstitials;
+	}
+
+	[Fact]
+	public void Job18_PauseSaveRollsAnInterstitialOrTheReview()
+	{
+		Start(platform: "Android");
+		NewGame();
+		int ads = Ads;
+		int interstitials = SaveUntilTheReviewRolls();
+		Assert.InRange(interstitials, 1, 19);
+		Assert.Equal(ads + interstitials, Ads);
+		Assert.Equal(interstitials, Counts.AnOptions_SaveAdAdMob);
+		Assert.True(Obj("ReviewAsk").activeSelf);
+		Assert.False(Obj("PausePanel").activeInHierarchy);
+	}
+
 	[Theory]
 	[InlineData("English", "GAME OPTIONS", "Hint list", "Mystery of the \nwhite box")]
 	[InlineData("Japanese", "GAME OPTIONS", "ヒント一覧", "白い箱の謎")]
@@ -279,7 +320,7 @@ public class GameMainTests : PlayTest
 	{
 		Start(platform: "Android");
 		NewGame();
-		Play("tap icon_options", "click UI Pause.OptionsSave", "wait 0.1");
+		SaveUntilTheReviewRolls();
 		Assert.True(Obj("ReviewAsk").activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		Play("click UI ReviewAsk.ReviewAskButtonNo");

@@ -29,12 +29,12 @@ public class NewReleaseTests : PlayTest
 		Assert.False(DialogManager.Instance.IsOpen);
 	}
 
-	[Fact]
-	public void Job23_NoDialogWithoutAnOKFlag()
+	/// <summary>A start on Android with the server answering <paramref name="reply"/>, played until the dialog is due.</summary>
+	void PlayWithTheServerReplying(string reply)
 	{
 		string data = GameServer.DataFile;
 		string other = Path.Combine(Path.GetTempPath(), "server-" + System.Guid.NewGuid().ToString("N") + ".json");
-		File.WriteAllText(other, File.ReadAllText(data).Replace("\"GetData_Flag\": \"OK\"", "\"GetData_Flag\": \"NG\""));
+		File.WriteAllText(other, reply);
 		GameServer.DataFile = other;
 		try
 		{
@@ -46,7 +46,22 @@ public class NewReleaseTests : PlayTest
 			GameServer.DataFile = data;
 			File.Delete(other);
 		}
+	}
+
+	[Theory]
+	[InlineData("\"NG\"")]
+	[InlineData(null)]
+	public void Job23_NoDialogWithoutAnOKFlag(string flag)
+	{
+		PlayWithTheServerReplying(flag == null ? "" : File.ReadAllText(GameServer.DataFile).Replace("\"OK\"", flag));
 		Assert.False(DialogManager.Instance.IsOpen);
-		Assert.Contains("最新作ページに飛ぶダイアログ表示", Engine.Log);
+		Assert.Equal(flag != null, Engine.Log.Contains("最新作ページに飛ぶダイアログ表示"));
+	}
+
+	[Fact]
+	public void Job23_EscapedQuotesInTheReplyReachTheDialog()
+	{
+		PlayWithTheServerReplying(File.ReadAllText(GameServer.DataFile).Replace("A new escape game", "A new \\\"escape\\\" game \\u2728"));
+		Assert.Equal("A new \"escape\" game \u2728 is out. Would you like to try it?", DialogManager.Instance.Message);
 	}
 }

@@ -45,6 +45,12 @@ public abstract class PlayTest : IDisposable
 		Play("click UI StartOptions.StartButtonClicked", "wait 2", "tap Opening_jp");
 	}
 
+	/// <summary>The last roll that the game logged in <paramref name="said"/>.</summary>
+	protected static int Roll(List<string> said)
+	{
+		return int.Parse(said.Last(l => l.StartsWith("Rand:")).Substring(5));
+	}
+
 	protected static string[] Taps(string name, int times) { return Enumerable.Repeat("tap " + name, times).ToArray(); }
 
 	// The room's solution, step by step; each starts and ends where its comment says.

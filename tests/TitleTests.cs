@@ -51,7 +51,8 @@ public class TitleTests : PlayTest
 		Assert.Contains("fade", Get<Animator>("FadeImage").Triggers);
 		Assert.Contains("[Sound] se_title_3 at volume 1.00", Said);
 		Assert.Equal(1, Counts.AnTitle_NewGame);
-		Play("wait 0.4");
+		Play("wait 0.2", "click UI StartOptions.StartButtonClicked", "wait 0.2");
+		Assert.Empty(Get<Animator>("MenuPanel").Triggers);
 		Assert.Equal("Title", Application.loadedLevelName);
 		Play("wait 0.2");
 		Assert.Equal("GameMain", Application.loadedLevelName);
@@ -68,7 +69,8 @@ public class TitleTests : PlayTest
 		NewGame();
 		Play([.. DriverAndCheese, "click UI SetAudioLevels.SetMusicLevel 0.4", "click UI SetAudioLevels.SetSfxLevel 0.2", .. Plate]);
 		Start();
-		Play("click UI StartOptions.LoadGame", "wait 1", "wait 0.1");
+		Play("click UI StartOptions.LoadGame", "wait 0.2", "click UI StartOptions.LoadGame", "wait 0.8", "wait 0.1");
+		Assert.Empty(Get<Animator>("MenuPanel").Triggers);
 		Assert.Equal("GameMain", Application.loadedLevelName);
 		Assert.True(Get<GameMain>("GameMain").DateLoad_Flag);
 		Assert.Equal(0.4f, SoundManager.Instance.volume.BGM, 3);
@@ -153,11 +155,6 @@ public class TitleTests : PlayTest
 		Play("click TitleManager Title.OtherApp");
 		Assert.Equal(0, Ads);
 		Assert.Contains("インタースティシャル広告実行タイミング", Said);
-	}
-
-	static int Roll(System.Collections.Generic.List<string> said)
-	{
-		return int.Parse(said.Last(l => l.StartsWith("Rand:")).Substring(5));
 	}
 
 	[Fact]

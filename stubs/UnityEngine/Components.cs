@@ -124,7 +124,16 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		internal static Behaviour current;
 		public static readonly List<(GameObject owner, Rect area, Color color, Texture image)> draws = new List<(GameObject, Rect, Color, Texture)>();
-		public static void DrawTexture(Rect position, Texture image) { draws.Add((current?.gameObject, position, color, image)); }
+		public static void DrawTexture(Rect position, Texture image) { if (Event.current.type == EventType.Repaint) draws.Add((current?.gameObject, position, color, image)); }
+	}
+
+	public enum EventType { Layout, Repaint }
+
+	/// <summary>The GUI event being handled: each frame OnGUI runs for a Layout, then a Repaint event.</summary>
+	public class Event
+	{
+		public static Event current { get; internal set; }
+		public EventType type { get; internal set; }
 	}
 
 	public class AnimationClip : Object

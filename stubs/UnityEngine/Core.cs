@@ -350,7 +350,7 @@ namespace UnityEngine
 			foreach (Behaviour b in Running().ToList()) Call(b, method, args);
 		}
 
-		/// <summary>One frame: Start, due coroutines and Invokes, the host's action, Update, OnGUI, destroys, a load.</summary>
+		/// <summary>One frame: Start, due coroutines and Invokes, the host's action, Update, OnGUI (Layout, then Repaint), destroys, a load.</summary>
 		public static void Step(Action hostAction = null)
 		{
 			Time.Advance();
@@ -378,10 +378,14 @@ namespace UnityEngine
 			}
 			foreach (Behaviour b in Running().Where(b => b.started).ToList())
 				if (!b.destroyed) Call(b, "Update");
-			foreach (Behaviour b in Running().ToList())
+			foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
 			{
-				GUI.current = b;
-				Call(b, "OnGUI");
+				Event.current = new Event { type = type };
+				foreach (Behaviour b in Running().ToList())
+				{
+					GUI.current = b;
+					Call(b, "OnGUI");
+				}
 			}
 			GUI.current = null;
 			DestroyPending();

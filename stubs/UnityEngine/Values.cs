@@ -194,9 +194,10 @@ namespace UnityEngine
 
 	public static class JsonUtility
 	{
-		/// <summary>Fills the public fields whose names match the JSON keys.</summary>
+		/// <summary>Fills the public fields whose names match the JSON keys; an empty text gives null, as in Unity.</summary>
 		public static T FromJson<T>(string json)
 		{
+			if (string.IsNullOrEmpty(json)) return default;
 			T result = Activator.CreateInstance<T>();
 			using (JsonDocument doc = JsonDocument.Parse(json))
 			{
