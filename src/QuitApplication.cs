@@ -6,10 +6,6 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class QuitApplication : MonoBehaviour {
     
-    public QuitApplication()
-    {
-    }
-    
     public void Quit()
     {
         Application.Quit();

@@ -8,24 +8,19 @@ using UnityEngine.UI;
 
 public class ReturnTitle : MonoBehaviour {
     
-    public ReturnTitle()
-    {
-    }
-    
     /// <summary>
     /// Needs an object named "UI" carrying Pause and, on Android or iOS, "AdMobManager(Clone)".
     /// Find returns null when either is absent, and the chained call then throws.
     /// </summary>
     public void TitleBack()
     {
-        Dictionary<string, object> customParams;
         // Only Android and iOS show the interstitial and count it; every other platform just logs.
         if (Application.platform == RuntimePlatform.Android)
         {
             GameObject.Find("AdMobManager(Clone)").GetComponent<AdMobManager>().displayInterstitial();
             ++SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_BackAd;
             string customEventName = "Title";
-            customParams = new Dictionary<string, object>();
+            var customParams = new Dictionary<string, object>();
             customParams.Add("AnTitle_BackAd", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_BackAd);
             Analytics.CustomEvent(customEventName, customParams);
         }
@@ -39,10 +34,10 @@ public class ReturnTitle : MonoBehaviour {
             {
                 GameObject.Find("AdMobManager(Clone)").GetComponent<AdMobManager>().displayInterstitial();
                 ++SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_BackAd;
-                string customEventName2 = "Title";
-                customParams = new Dictionary<string, object>();
+                string customEventName = "Title";
+                var customParams = new Dictionary<string, object>();
                 customParams.Add("AnTitle_BackAd", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnTitle_BackAd);
-                Analytics.CustomEvent(customEventName2, customParams);
+                Analytics.CustomEvent(customEventName, customParams);
             }
         }
         if (GameObject.Find("PausePanel") != null)
@@ -58,8 +53,8 @@ public class ReturnTitle : MonoBehaviour {
         Debug.Log("Now scene is " + Application.loadedLevelName);
         // Destroy is deferred to the end of the frame, so the scene load and StopBGM below still
         // run.
-        UnityEngine.Object.Destroy(base.gameObject);
-        UnityEngine.Object.Destroy(GameObject.Find("UI"));
+        Destroy(gameObject);
+        Destroy(GameObject.Find("UI"));
         SceneManager.LoadScene("Title");
         SoundManager.Instance.StopBGM();
     }
