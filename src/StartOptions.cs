@@ -104,13 +104,13 @@ public class StartOptions : MonoBehaviour {
 		if (GameObject.Find ("SoundTitleManager")) 
 		{
 			//volume_Save
-			bool LclBoolVariable = false;
+			bool volumeSaveFlag = false;
 			
 			// GetInt returns 0 for a missing key, so without a saved flag the manager keeps its
 			// default volumes.
-			LclBoolVariable = Convert.ToBoolean(PlayerPrefs.GetInt("VolumeSave_Flag"));
+			volumeSaveFlag = Convert.ToBoolean(PlayerPrefs.GetInt("VolumeSave_Flag"));
 			
-			if (LclBoolVariable) 
+			if (volumeSaveFlag) 
 			{
 				SoundTitleManager.Instance.volume.BGM = PlayerPrefs.GetFloat("volume_BGM");
 				SoundTitleManager.Instance.volume.SE = PlayerPrefs.GetFloat("volume_SE");
@@ -204,8 +204,8 @@ public class StartOptions : MonoBehaviour {
 					var animatorinfo_Next = GameObject.Find ("FadeImage").GetComponent<Animator> ().GetAnimatorTransitionInfo (0);
 					GameObject.Find ("FadeImage").GetComponent<Animator> ().Play (animatorinfo_Next.nameHash, 0, 0);
 
-					// animColorFade is hidden in the Inspector and not assigned in this class, so
-					// another script must set it before a press.
+					// animColorFade is hidden in the Inspector and not assigned in this class; the
+					// scene sets it.
 					animColorFade.SetTrigger ("fade");
 				} 
 				else if (!changeScenes) 
@@ -222,16 +222,16 @@ public class StartOptions : MonoBehaviour {
 
 	public void LoadGame()
 	{
-		bool LclBoolVariable = false;
+		bool sdFlag = false;
 		
 		// A missing key reads as 0, i.e. false, so Load does nothing until a save has set
 		// ToDataSaved_Flag.
-		LclBoolVariable = Convert.ToBoolean(PlayerPrefs.GetInt("ToDataSaved_Flag"));
+		sdFlag = Convert.ToBoolean(PlayerPrefs.GetInt("ToDataSaved_Flag"));
 
 
 		//TitleManger
 		//EndingFlag1,EndingFlag2へのフラグ移行まで時間差があるので、「ロードゲーム処理に入ったかどうかのフラグ」を監視
-		if (LclBoolVariable && GameObject.Find ("TitleManager")) 
+		if (sdFlag && GameObject.Find ("TitleManager")) 
 		{
 
 			//ロード終了フラグ
