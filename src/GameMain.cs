@@ -38,8 +38,8 @@ public class GameMain : MonoBehaviour
 	private int ViewReturn = -1;
 	private int ViewReturn2 = -1;
 
-	private Vector3 Odd_ItemGets_Pos;
-	private Vector3 Odd_ItemGets_Scale;
+	private Vector3 Old_ItemGets_Pos;
+	private Vector3 Old_ItemGets_Scale;
 	
 	private GameObject ItemSelectFrame0;
 	private GameObject ItemSelectFrame1;
@@ -184,7 +184,7 @@ public class GameMain : MonoBehaviour
 	//最初のアイテム拡大許可フラグ
 	private bool FirstItemGet_Flag;
 	private Vector3 aTapPoint;
-	private GameObject Odd_Colliderobj;
+	private GameObject aTouchedObject;
 	
 	private static Dictionary<string, int> bo;
 
@@ -911,7 +911,7 @@ public class GameMain : MonoBehaviour
 				OnTouchStart_y = Input.mousePosition.y;
 				
 				
-				bool aettsPO= false;
+				bool goback= false;
 				string str = string.Format ("OnTouchEnd X={0} Y={1}", Input.mousePosition.x, Input.mousePosition.y);
 					Debug.Log (str);
 					
@@ -935,25 +935,25 @@ public class GameMain : MonoBehaviour
 							if(colliderArr.Length >= 1){
 							
 							
-								GameObject Odd_Colliderobj;
+								GameObject aTouchedObject;
 								// These full-screen or background colliders can overlap the real
 								// target. When they are hit first and something else is under
 								// them, the second hit wins. A tap that only hits one of them
 								// still goes to that object.
 								if(colliderArr.Length >= 2 && (colliderArr[0].name == "BottomScreen" || colliderArr[0].name == "DescriptionEnd" || colliderArr[0].name == "move_view_4")){
-									Odd_Colliderobj = colliderArr[1].transform.gameObject;
-									Debug.Log ("実行：" + Odd_Colliderobj.name);
+									aTouchedObject = colliderArr[1].transform.gameObject;
+									Debug.Log ("実行：" + aTouchedObject.name);
 								}else{
-									Odd_Colliderobj = colliderArr[0].transform.gameObject;
-									Debug.Log ("実行：" + Odd_Colliderobj.name);
+									aTouchedObject = colliderArr[0].transform.gameObject;
+									Debug.Log ("実行：" + aTouchedObject.name);
 								}
 								
 								
 								// While a description is open, only DescriptionEnd reacts. The
 								// early return also skips the FirstItemGet_Flag reset at the end.
 								if(DescriptionFlag == true){
-									if(Odd_Colliderobj.name == "DescriptionEnd"){
-										aettsPO = true;
+									if(aTouchedObject.name == "DescriptionEnd"){
+										goback = true;
 											DescriptionFlag = false;
 											DescriptionObj.SetActive(false);
 											//クリック音
@@ -962,7 +962,7 @@ public class GameMain : MonoBehaviour
 									return;
 								}else{
 								
-								switch(Odd_Colliderobj.name)
+								switch(aTouchedObject.name)
 								{
 									//オープニング
 									case "Opening_jp":
@@ -970,7 +970,7 @@ public class GameMain : MonoBehaviour
 										//クリック音
 										SoundManager.Instance.PlaySE(SE_CLICK);
 										
-										aettsPO = true;
+										goback = true;
 										Views[0].SetActive(true);
 													
 										//オープニング終了フラグON			
@@ -982,7 +982,7 @@ public class GameMain : MonoBehaviour
 										OPObj.SetActive(false);
 										//クリック音
 										SoundManager.Instance.PlaySE(SE_CLICK);
-										aettsPO = true;
+										goback = true;
 										Views[0].SetActive(true);		
 										
 										//オープニング終了フラグON			
@@ -998,7 +998,7 @@ public class GameMain : MonoBehaviour
 									       eventAttributes.Add("AnGameMain_Options", SingletonMonoBehaviour<AnalyticsManager>.Instance.AnGameMain_Options);
 									       Analytics.Analytics.CustomEvent(eventName, eventAttributes);
 									       
-										aettsPO = true;
+										goback = true;
 										
 										UIObj.GetComponent<StartOptions>().UIPauseFlag = true;
 										UIObj.GetComponent<Pause>().Update();
@@ -1025,7 +1025,7 @@ public class GameMain : MonoBehaviour
 										break;
 									case "BottomScreen":
 										
-										aettsPO = true;
+										goback = true;
 										break;
 									
 									//ここから視点移動系
@@ -1033,7 +1033,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(1);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 										
@@ -1041,7 +1041,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(2);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 										
@@ -1052,7 +1052,7 @@ public class GameMain : MonoBehaviour
 											Change_ViewSpotInit();
 											ViewReturn2 = ViewSpot;
 											Change_ViewSpot(3);
-											aettsPO = true;
+											goback = true;
 											SoundManager.Instance.PlaySE(SE_KINUZURE);
 										}else{
 											SoundManager.Instance.PlaySE(SE_CLICK);
@@ -1063,7 +1063,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(4);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1071,7 +1071,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(5);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1079,7 +1079,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(6);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1092,7 +1092,7 @@ public class GameMain : MonoBehaviour
 											Change_ViewSpotInit();
 											ViewReturn2 = ViewSpot;
 											Change_ViewSpot(7);
-											aettsPO = true;
+											goback = true;
 											SoundManager.Instance.PlaySE(SE_KINUZURE);
 										}else{
 											SoundManager.Instance.PlaySE(SE_CLICK);
@@ -1103,7 +1103,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(8);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1111,7 +1111,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(9);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1122,7 +1122,7 @@ public class GameMain : MonoBehaviour
 											Change_ViewSpotInit();
 											ViewReturn = ViewSpot;
 											Change_ViewSpot(10);
-											aettsPO = true;
+											goback = true;
 											SoundManager.Instance.PlaySE(SE_KINUZURE);
 										}else{
 											SoundManager.Instance.PlaySE(SE_CLICK);
@@ -1133,7 +1133,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(11);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1141,7 +1141,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(12);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1149,7 +1149,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(13);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1157,7 +1157,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(14);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1165,7 +1165,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(15);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 
@@ -1173,7 +1173,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(16);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1181,7 +1181,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn2 = ViewSpot;
 										Change_ViewSpot(17);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1189,7 +1189,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(18);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1197,7 +1197,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(19);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1205,7 +1205,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(20);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 
@@ -1213,7 +1213,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(21);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 									
@@ -1221,7 +1221,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(22);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 							
@@ -1231,7 +1231,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(1);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 										
@@ -1239,7 +1239,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(1);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 
@@ -1248,7 +1248,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(0);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 										
@@ -1256,7 +1256,7 @@ public class GameMain : MonoBehaviour
 										Change_ViewSpotInit();
 										ViewReturn = ViewSpot;
 										Change_ViewSpot(0);
-										aettsPO = true;
+										goback = true;
 										SoundManager.Instance.PlaySE(SE_KINUZURE);
 										break;
 		
@@ -2546,14 +2546,14 @@ public class GameMain : MonoBehaviour
 	}
 
 	//【全体の視点移動処理 任意場所を指定で移動】
-	void Change_ViewSpot(int odd_ViewSpot) {
+	void Change_ViewSpot(int newViewSpot) {
 		// Every view is hidden first, so exactly one view is active. The index must be in
 		// 0..VIEW_MAX.
 		for (int i = 0; i <= VIEW_MAX; i++) {
 			Views[i].SetActive(false);
 		}
-		Views[odd_ViewSpot].SetActive(true);
-		ViewSpot = odd_ViewSpot;
+		Views[newViewSpot].SetActive(true);
+		ViewSpot = newViewSpot;
 		Debug.Log("現在の視点:" + ViewSpot.ToString());
 	}
 	
@@ -2614,8 +2614,8 @@ public class GameMain : MonoBehaviour
 		}
 		
 		if (ViewReturn != -1) {
-			bool defX = false;
-			if (defX == true) {
+			bool returnViewOn = false;
+			if (returnViewOn == true) {
 				ReturnView();
 			}
 			return;
@@ -2721,9 +2721,9 @@ public class GameMain : MonoBehaviour
 					
 					// Dis_ItemWindow_Close resets ItemSelect_Flag to the enlarged item, so the
 					// selection is saved first and restored afterwards.
-					int SelAItt = ItemSelect_Flag;	
+					int savedItemSelect = ItemSelect_Flag;	
 					Dis_ItemWindow_Close(ItemSelectBig_Flag);
-					ItemSelect_Flag = SelAItt;
+					ItemSelect_Flag = savedItemSelect;
 					Dis_ItemWindowRun(IG_Flag);
 					Debug.Log("別アイテム拡大" + "　ItemSelect_Flag:" + ItemSelect_Flag + "ItemSelectBig_Flag" + ItemSelectBig_Flag);
 					Dis_ItemSelectFrame(ItemSelectBig_Flag);
@@ -2778,9 +2778,9 @@ public class GameMain : MonoBehaviour
 		Debug.Log("アイテム拡大：" + ItemSelectBig_Flag);
 		
 		//オブジェクトの位置格納
-		Odd_ItemGets_Pos = ItemGets[IG_Flag].GetComponent<Transform>().position;
+		Old_ItemGets_Pos = ItemGets[IG_Flag].GetComponent<Transform>().position;
 		//オブジェクト拡大率格納
-		Odd_ItemGets_Scale = ItemGets[IG_Flag].GetComponent<Transform>().localScale;
+		Old_ItemGets_Scale = ItemGets[IG_Flag].GetComponent<Transform>().localScale;
 		//オブジェクト位置移動
 		ItemGets[IG_Flag].GetComponent<Transform>().position = new Vector3(0f, 1f, 0f);
 		ItemGets[IG_Flag].GetComponent<Transform>().localScale = new Vector3(1f, 1f, 1f);
@@ -2815,9 +2815,9 @@ public class GameMain : MonoBehaviour
 		GameObject.Find("ItemWindow").GetComponent<CanvasRenderer>().SetAlpha(0);
 		
 		//オブジェクト位置復元
-		ItemGets[IG_Flag].GetComponent<Transform>().position = Odd_ItemGets_Pos;
+		ItemGets[IG_Flag].GetComponent<Transform>().position = Old_ItemGets_Pos;
 		//オブジェクト拡大率復元
-		ItemGets[IG_Flag].GetComponent<Transform>().localScale = Odd_ItemGets_Scale;
+		ItemGets[IG_Flag].GetComponent<Transform>().localScale = Old_ItemGets_Scale;
 		ItemGets[IG_Flag].GetComponent<Renderer>().sortingOrder = 40;
 		for (int i = 0; i < ITEM_MAX; i++) {	
 				ItemGets[i].GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 0.37f);
