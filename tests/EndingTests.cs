@@ -3,13 +3,13 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
-/// <summary>Jobs 26 to 30: the Ending scene and the parts shared by every scene.</summary>
+/// <summary>The Ending scene and the parts shared by every scene.</summary>
 public class EndingTests : PlayTest
 {
 	[Theory]
 	[InlineData("Japanese", "Word_SuccessfulEscape_JA_CN", "ending_jp", "ending_us")]
 	[InlineData("Korean", "Word_SuccessfulEscape_KR", "ending_us", "ending_jp")]
-	public void Job26_EndingOpensInTheSystemLanguage(string language, string words, string shown, string hidden)
+	public void EndingOpensInTheSystemLanguage(string language, string words, string shown, string hidden)
 	{
 		Start(language);
 		PlayToEnding();
@@ -23,7 +23,7 @@ public class EndingTests : PlayTest
 	}
 
 	[Fact]
-	public void Job26_ReviewPromptComes25SecondsIn()
+	public void ReviewPromptComes25SecondsIn()
 	{
 		Start();
 		NewGame();
@@ -36,7 +36,7 @@ public class EndingTests : PlayTest
 	}
 
 	[Fact]
-	public void Job27_EndingTaps()
+	public void EndingTaps()
 	{
 		Start(platform: "Android");
 		PlayToEnding();
@@ -55,7 +55,7 @@ public class EndingTests : PlayTest
 	}
 
 	[Fact]
-	public void Job27_ReviewYesOfTheEndingOnIPhone()
+	public void ReviewYesOfTheEndingOnIPhone()
 	{
 		Start(platform: "IPhonePlayer");
 		PlayToEnding();
@@ -65,7 +65,7 @@ public class EndingTests : PlayTest
 	}
 
 	[Fact]
-	public void Job07_EndingBackFromTheBackground()
+	public void EndingBackFromTheBackground()
 	{
 		Start(platform: "IPhonePlayer");
 		PlayToEnding();
@@ -80,7 +80,7 @@ public class EndingTests : PlayTest
 	[Theory]
 	[InlineData("1080x1920", 0f, 0.0781f, 1f, 0.8438f)]
 	[InlineData("1536x2048", 0.0556f, 0f, 0.8889f, 1f)]
-	public void Job28_EachSceneLetterboxes640x960(string screen, float x, float y, float width, float height)
+	public void EachSceneLetterboxes640x960(string screen, float x, float y, float width, float height)
 	{
 		Start(screen: screen);
 		void Check()
@@ -98,7 +98,7 @@ public class EndingTests : PlayTest
 	}
 
 	[Fact]
-	public void Job28_GameMainLetterboxesToo()
+	public void GameMainLetterboxesToo()
 	{
 		Start(screen: "1080x1920");
 		NewGame();
@@ -108,7 +108,7 @@ public class EndingTests : PlayTest
 	}
 
 	[Fact]
-	public void Job29_FlashFadesInHalfASecond()
+	public void FlashFadesInHalfASecond()
 	{
 		Start();
 		NewGame();
@@ -124,7 +124,7 @@ public class EndingTests : PlayTest
 	}
 
 	[Fact]
-	public void Job30_ALoadedSceneGetsAnEventSystem()
+	public void ALoadedSceneGetsAnEventSystem()
 	{
 		Start();
 		Assert.Single(Engine.AllObjects, o => o.GetComponent<EventSystem>() != null);

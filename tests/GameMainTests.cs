@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 9 to 25 (23 aside): the GameMain scene.</summary>
+/// <summary>The GameMain scene.</summary>
 public class GameMainTests : PlayTest
 {
 	static string View()
@@ -12,7 +12,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job09_TapOnTheOpeningStartsPlay()
+	public void TapOnTheOpeningStartsPlay()
 	{
 		Start();
 		Play("click UI StartOptions.StartButtonClicked", "wait 2");
@@ -26,7 +26,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job09_NinetySecondsIdleAfterTheOpeningShowAnInterstitial()
+	public void NinetySecondsIdleAfterTheOpeningShowAnInterstitial()
 	{
 		Start(platform: "Android");
 		NewGame();
@@ -39,7 +39,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job10_WallsZoomAndReturn()
+	public void WallsZoomAndReturn()
 	{
 		Start();
 		NewGame();
@@ -54,7 +54,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job10_ZonesClosedByProgress()
+	public void ZonesClosedByProgress()
 	{
 		Start();
 		NewGame();
@@ -69,7 +69,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job11_ItemsPickSelectEnlargeClose()
+	public void ItemsPickSelectEnlargeClose()
 	{
 		Start();
 		NewGame();
@@ -93,7 +93,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job12_Box1OpensAt2105()
+	public void Box1OpensAt2105()
 	{
 		Start();
 		NewGame();
@@ -105,7 +105,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job12_Box1WrongCodeStaysShut()
+	public void Box1WrongCodeStaysShut()
 	{
 		Start();
 		NewGame();
@@ -117,7 +117,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job13_DriverOnThePlateOpensView10()
+	public void DriverOnThePlateOpensView10()
 	{
 		Start();
 		NewGame();
@@ -131,7 +131,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job14_Box2OpensAtTheColours()
+	public void Box2OpensAtTheColours()
 	{
 		Start();
 		NewGame();
@@ -142,7 +142,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job14_Box2WrongColoursStayShut()
+	public void Box2WrongColoursStayShut()
 	{
 		Start();
 		NewGame();
@@ -158,7 +158,7 @@ public class GameMainTests : PlayTest
 	[Theory]
 	[InlineData(8, 1, 5, 4, true)]
 	[InlineData(2, 4, 5, 8, false)]
-	public void Job15_Box3OpensFor1458InAnyOrder(int a, int b, int c, int d, bool opens)
+	public void Box3OpensFor1458InAnyOrder(int a, int b, int c, int d, bool opens)
 	{
 		Start();
 		NewGame();
@@ -168,7 +168,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job16_CheesePlatesPlaceTakeBackAndOpen()
+	public void CheesePlatesPlaceTakeBackAndOpen()
 	{
 		Start();
 		NewGame();
@@ -184,7 +184,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job16_WrongOrderOnThePlatesStaysShut()
+	public void WrongOrderOnThePlatesStaysShut()
 	{
 		Start();
 		NewGame();
@@ -196,7 +196,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job17_StatueLeadsToTheEnding()
+	public void StatueLeadsToTheEnding()
 	{
 		Start();
 		NewGame();
@@ -208,7 +208,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job18_EventsAndThePauseSaveSave()
+	public void EventsAndThePauseSaveSave()
 	{
 		Start();
 		NewGame();
@@ -235,7 +235,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job18_PauseSaveRollsAnInterstitialOrTheReview()
+	public void PauseSaveRollsAnInterstitialOrTheReview()
 	{
 		Start(platform: "Android");
 		NewGame();
@@ -252,7 +252,7 @@ public class GameMainTests : PlayTest
 	[InlineData("English", "GAME OPTIONS", "Hint list", "Mystery of the \nwhite box")]
 	[InlineData("Japanese", "GAME OPTIONS", "ヒント一覧", "白い箱の謎")]
 	[InlineData("Korean", "게임 옵션", "팁 목록", "하얀 상자의 수수께끼")]
-	public void Job19_PauseInTheSystemLanguage(string language, string title, string hints, string hint1)
+	public void PauseInTheSystemLanguage(string language, string title, string hints, string hint1)
 	{
 		Start(language);
 		NewGame();
@@ -270,7 +270,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job20_HintDialogThenAnInterstitial()
+	public void HintDialogThenAnInterstitial()
 	{
 		Start();
 		NewGame();
@@ -284,7 +284,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job21_MoreAppsAdvertisementAndMovieAd()
+	public void MoreAppsAdvertisementAndMovieAd()
 	{
 		Start("Japanese", "IPhonePlayer");
 		NewGame();
@@ -302,7 +302,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job22_VolumesInThePausePanel()
+	public void VolumesInThePausePanel()
 	{
 		Start();
 		NewGame();
@@ -316,7 +316,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job24_ReviewPromptAtMostTwice()
+	public void ReviewPromptAtMostTwice()
 	{
 		Start(platform: "Android");
 		NewGame();
@@ -337,7 +337,7 @@ public class GameMainTests : PlayTest
 	}
 
 	[Fact]
-	public void Job25_BackToTheTitle()
+	public void BackToTheTitle()
 	{
 		Start();
 		NewGame();
@@ -355,7 +355,7 @@ public class GameMainTests : PlayTest
 	[InlineData("Korean", "응원")]
 	[InlineData("ChineseTraditional", "支持")]
 	[InlineData("German", "RATE IT NOW")]
-	public void Job24_ReviewPromptInTheSystemLanguage(string language, string yes)
+	public void ReviewPromptInTheSystemLanguage(string language, string yes)
 	{
 		Start(language);
 		Assert.Equal(yes, Get<Text>("ReviewAskButtonYesText").text);

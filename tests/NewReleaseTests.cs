@@ -2,11 +2,11 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 23: the new-release dialog from the game server, through the server stand-in.</summary>
+/// <summary>The new-release dialog from the game server, through the server stand-in.</summary>
 public class NewReleaseTests : PlayTest
 {
 	[Fact]
-	public void Job23_DialogInTheSystemLanguageOpensTheRelease()
+	public void DialogInTheSystemLanguageOpensTheRelease()
 	{
 		Start("Japanese", "Android");
 		Play("wait 6.4");
@@ -19,7 +19,7 @@ public class NewReleaseTests : PlayTest
 	}
 
 	[Fact]
-	public void Job23_NoAnswerOpensNothing()
+	public void NoAnswerOpensNothing()
 	{
 		Start(platform: "IPhonePlayer");
 		Play("wait 7");
@@ -51,7 +51,7 @@ public class NewReleaseTests : PlayTest
 	[Theory]
 	[InlineData("\"NG\"")]
 	[InlineData(null)]
-	public void Job23_NoDialogWithoutAnOKFlag(string flag)
+	public void NoDialogWithoutAnOKFlag(string flag)
 	{
 		PlayWithTheServerReplying(flag == null ? "" : File.ReadAllText(GameServer.DataFile).Replace("\"OK\"", flag));
 		Assert.False(DialogManager.Instance.IsOpen);
@@ -59,7 +59,7 @@ public class NewReleaseTests : PlayTest
 	}
 
 	[Fact]
-	public void Job23_EscapedQuotesInTheReplyReachTheDialog()
+	public void EscapedQuotesInTheReplyReachTheDialog()
 	{
 		PlayWithTheServerReplying(File.ReadAllText(GameServer.DataFile).Replace("A new escape game", "A new \\\"escape\\\" game \\u2728"));
 		Assert.Equal("A new \"escape\" game \u2728 is out. Would you like to try it?", DialogManager.Instance.Message);

@@ -64,7 +64,7 @@ public class OwnClassesTests : PlayTest
 	}
 
 	[Fact]
-	public void Job31_OneOfEachKeptOverLoads()
+	public void OneOfEachKeptOverLoads()
 	{
 		Start();
 		NewGame();

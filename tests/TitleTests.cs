@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1 to 8: the Title scene.</summary>
+/// <summary>The Title scene.</summary>
 public class TitleTests : PlayTest
 {
 
@@ -13,7 +13,7 @@ public class TitleTests : PlayTest
 	[InlineData("Chinese", "_zh_CN", false)]
 	[InlineData("ChineseTraditional", "_zh_TW", false)]
 	[InlineData("French", "", false)]
-	public void Job01_TitleOpensInTheSystemLanguage(string language, string suffix, bool japanese)
+	public void TitleOpensInTheSystemLanguage(string language, string suffix, bool japanese)
 	{
 		Start(language);
 		Play("wait 0.1");
@@ -31,7 +31,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job01_SavedGameBrightensLoadAndSetsTheMusicVolume()
+	public void SavedGameBrightensLoadAndSetsTheMusicVolume()
 	{
 		Start();
 		NewGame();
@@ -42,7 +42,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job02_NewGameFadesAndLoadsHalfwayThrough()
+	public void NewGameFadesAndLoadsHalfwayThrough()
 	{
 		Start();
 		Play("click UI StartOptions.StartButtonClicked");
@@ -59,7 +59,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job03_LoadGameRestoresTheSave()
+	public void LoadGameRestoresTheSave()
 	{
 		Start();
 		Play("click UI StartOptions.LoadGame", "wait 1");
@@ -82,7 +82,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job03_LoadAfterThePlatesTakesTheCheeseBack()
+	public void LoadAfterThePlatesTakesTheCheeseBack()
 	{
 		Start();
 		NewGame();
@@ -96,7 +96,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job04_OptionsShowTheStoredVolumes()
+	public void OptionsShowTheStoredVolumes()
 	{
 		Start();
 		Play("click UI SetAudioLevels.SetMusicLevel 0.3", "click UI ShowPanels.ShowOptionsPanel", "wait 0.1");
@@ -110,7 +110,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job05_ShareFromTheTitle()
+	public void ShareFromTheTitle()
 	{
 		Start();
 		Play("click UI ShowPanels.Share");
@@ -124,7 +124,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job06_OtherAppsAndLogo()
+	public void OtherAppsAndLogo()
 	{
 		Start(platform: "Android");
 		int ads = Ads;
@@ -141,7 +141,7 @@ public class TitleTests : PlayTest
 	[Theory]
 	[InlineData("Japanese", "https://itunes.apple.com/jp/")]
 	[InlineData("English", "https://itunes.apple.com/us/")]
-	public void Job06_LogoOnIPhoneOpensTheStoreOfTheLanguage(string language, string store)
+	public void LogoOnIPhoneOpensTheStoreOfTheLanguage(string language, string store)
 	{
 		Start(language, "IPhonePlayer");
 		Play("click TitleManager Title.CaldatixLogo");
@@ -149,7 +149,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job06_DesktopShowsNoInterstitial()
+	public void DesktopShowsNoInterstitial()
 	{
 		Start();
 		Play("click TitleManager Title.OtherApp");
@@ -158,7 +158,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job07_BackFromTheBackgroundRollsAnInterstitial()
+	public void BackFromTheBackgroundRollsAnInterstitial()
 	{
 		Start(platform: "Android");
 		Play("background");
@@ -181,7 +181,7 @@ public class TitleTests : PlayTest
 	}
 
 	[Fact]
-	public void Job08_QuitEndsTheGame()
+	public void QuitEndsTheGame()
 	{
 		Start();
 		Assert.False(Player.Execute("click UI QuitApplication.Quit"));
