@@ -1469,7 +1469,7 @@ public class GameMain : MonoBehaviour
 												StartCoroutine("Box1Clear");
 											}
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 										
@@ -1488,7 +1488,7 @@ public class GameMain : MonoBehaviour
 												StartCoroutine("Box1Clear");
 											}
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 										
@@ -1507,7 +1507,7 @@ public class GameMain : MonoBehaviour
 												StartCoroutine("Box1Clear");
 											}
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 										
@@ -1526,7 +1526,7 @@ public class GameMain : MonoBehaviour
 												StartCoroutine("Box1Clear");
 											}
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 									
@@ -1544,7 +1544,7 @@ public class GameMain : MonoBehaviour
 											DateSave();
 											
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 									
@@ -1554,7 +1554,7 @@ public class GameMain : MonoBehaviour
 									// magenta and cyan. It opens at 7,4,5,6, which is cyan, blue,
 									// yellow, magenta on buttons 0..3.
 									case "07_Number_0":
-											SoundManager.Instance.PlaySE(6);
+											SoundManager.Instance.PlaySE(SE_SWITCHON);
 											Box2Btn[0]++;
 											if(Box2Btn[0] >= 8){
 												Box2Btn[0] = 0;
@@ -1600,7 +1600,7 @@ public class GameMain : MonoBehaviour
 										break;
 									
 									case "07_Number_1":
-											SoundManager.Instance.PlaySE(6);
+											SoundManager.Instance.PlaySE(SE_SWITCHON);
 											Box2Btn[1]++;
 											if(Box2Btn[1] >= 8){
 												Box2Btn[1] = 0;
@@ -1643,7 +1643,7 @@ public class GameMain : MonoBehaviour
 										
 									
 									case "07_Number_2":
-											SoundManager.Instance.PlaySE(6);
+											SoundManager.Instance.PlaySE(SE_SWITCHON);
 											Box2Btn[2]++;
 											if(Box2Btn[2] >= 8){
 												Box2Btn[2] = 0;
@@ -1686,7 +1686,7 @@ public class GameMain : MonoBehaviour
 										
 										
 									case "07_Number_3":
-											SoundManager.Instance.PlaySE(6);
+											SoundManager.Instance.PlaySE(SE_SWITCHON);
 											Box2Btn[3]++;
 											if(Box2Btn[3] >= 8){
 												Box2Btn[3] = 0;
@@ -1734,7 +1734,7 @@ public class GameMain : MonoBehaviour
 									case "05_Number_0":
 										if(Prog_Gimmic_Box3Clear_Flag == false){
 											
-											SoundManager.Instance.PlaySE(6);
+											SoundManager.Instance.PlaySE(SE_SWITCHON);
 											Box3Btn[0]++;
 											if(Box3Btn[0] >= 12){
 												Box3Btn[0] = 0;
@@ -1750,14 +1750,14 @@ public class GameMain : MonoBehaviour
 												StartCoroutine("Box3Clear");
 											}
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 									
 									case "05_Number_1":
 										if(Prog_Gimmic_Box3Clear_Flag == false){
 											
-											SoundManager.Instance.PlaySE(6);
+											SoundManager.Instance.PlaySE(SE_SWITCHON);
 											Box3Btn[1]++;
 											if(Box3Btn[1] >= 12){
 												Box3Btn[1] = 0;
@@ -1774,7 +1774,7 @@ public class GameMain : MonoBehaviour
 												StartCoroutine("Box3Clear");
 											}
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 										
@@ -1782,7 +1782,7 @@ public class GameMain : MonoBehaviour
 									case "05_Number_2":
 										if(Prog_Gimmic_Box3Clear_Flag == false){
 											
-											SoundManager.Instance.PlaySE(6);
+											SoundManager.Instance.PlaySE(SE_SWITCHON);
 											Box3Btn[2]++;
 											if(Box3Btn[2] >= 12){
 												Box3Btn[2] = 0;
@@ -1799,7 +1799,7 @@ public class GameMain : MonoBehaviour
 												StartCoroutine("Box3Clear");
 											}
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 										
@@ -1807,7 +1807,7 @@ public class GameMain : MonoBehaviour
 									case "05_Number_3":
 										if(Prog_Gimmic_Box3Clear_Flag == false){
 											
-											SoundManager.Instance.PlaySE(6);
+											SoundManager.Instance.PlaySE(SE_SWITCHON);
 											Box3Btn[3]++;
 											if(Box3Btn[3] >= 12){
 												Box3Btn[3] = 0;
@@ -1824,7 +1824,7 @@ public class GameMain : MonoBehaviour
 												StartCoroutine("Box3Clear");
 											}
 										}else{
-											SoundManager.Instance.PlaySE(0);
+											SoundManager.Instance.PlaySE(SE_CLICK);
 										}
 										break;
 								
@@ -1907,7 +1907,7 @@ public class GameMain : MonoBehaviour
 														ItemGet_Flag[4] = 0;
 														ItemGets[4].GetComponent<Item_Number>().SetItem(0);
 													}else{
-														SoundManager.Instance.PlaySE(0);
+														SoundManager.Instance.PlaySE(SE_CLICK);
 													}
 													
 													// Exactly one cheese sprite shows per plate. Value 0
@@ -2031,7 +2031,7 @@ public class GameMain : MonoBehaviour
 														ItemGet_Flag[4] = 0;
 														ItemGets[4].GetComponent<Item_Number>().SetItem(0);
 													}else{
-														SoundManager.Instance.PlaySE(0);
+														SoundManager.Instance.PlaySE(SE_CLICK);
 													}
 													
 													switch(Box4Btn[1])
@@ -2150,7 +2150,7 @@ public class GameMain : MonoBehaviour
 														ItemGet_Flag[4] = 0;
 														ItemGets[4].GetComponent<Item_Number>().SetItem(0);
 													}else{
-														SoundManager.Instance.PlaySE(0);
+														SoundManager.Instance.PlaySE(SE_CLICK);
 													}
 													
 													switch(Box4Btn[2])
@@ -2267,7 +2267,7 @@ public class GameMain : MonoBehaviour
 														ItemGet_Flag[4] = 0;
 														ItemGets[4].GetComponent<Item_Number>().SetItem(0);
 													}else{
-														SoundManager.Instance.PlaySE(0);
+														SoundManager.Instance.PlaySE(SE_CLICK);
 													}
 													
 													switch(Box4Btn[3])
@@ -2332,14 +2332,14 @@ public class GameMain : MonoBehaviour
 											
 										break;
 									default:
-										SoundManager.Instance.PlaySE(0);
+										SoundManager.Instance.PlaySE(SE_CLICK);
 										break;		
 								}
 							
 								}
 							}else if(DescriptionFlag == false){
 								//【クリック音】
-								SoundManager.Instance.PlaySE(0);
+								SoundManager.Instance.PlaySE(SE_CLICK);
 							}
 							
 							}else{
@@ -2360,7 +2360,7 @@ public class GameMain : MonoBehaviour
 												if(i2 == ItemSelectBig_Flag && colliderArr[i1].name == "itemget" + i2.ToString()){
 													F2 = true;
 													//【クリック音】
-													SoundManager.Instance.PlaySE(0);
+													SoundManager.Instance.PlaySE(SE_CLICK);
 													Debug.Log("なにもない:" + colliderArr[i1].name +"　だびでああ:" + i2.ToString() );
 													break;
 												}
@@ -2453,7 +2453,7 @@ public class GameMain : MonoBehaviour
 		//【動作を受け付けないようにする】
 		InputWait_Flag = true;
 		//【決定音】
-		SoundManager.Instance.PlaySE(8);
+		SoundManager.Instance.PlaySE(SE_R2BOXOPEN);
 		yield return new WaitForSeconds(0.75f);
 		//【ボックスが開く】
 		Obj_06_zoom4_2_WoodBoxOpen.GetComponent<Renderer>().enabled = true;
@@ -2501,7 +2501,7 @@ public class GameMain : MonoBehaviour
 		//【動作を受け付けないようにする】
 		InputWait_Flag = true;
 		//【決定音】
-		SoundManager.Instance.PlaySE(7);
+		SoundManager.Instance.PlaySE(SE_EVCLEAR);
 		yield return new WaitForSeconds(0.55f);
 		SoundManager.Instance.PlaySE(30);
 		//【ボックスが開く】
@@ -2608,7 +2608,7 @@ public class GameMain : MonoBehaviour
 		if(S.ToString() == "Bottom"){
 			Debug.Log("aaa");
 			ViewSpot = 0;
-			SoundManager.Instance.PlaySE(1);
+			SoundManager.Instance.PlaySE(SE_VIEWCHANGE);
 			Change_ViewSpot(ViewSpot);
 			return;
 		}
