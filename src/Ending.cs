@@ -234,7 +234,7 @@ public class Ending : MonoBehaviour {
 		// ターゲットアスペクト
 		float target_aspect = cam_height / cam_width;
 		// ウィンドウのアスペクト
-		float window_aspect = (float)Screen.height / (float)Screen.width;
+		float window_aspect = (float)Screen.height / Screen.width;
 
 		// 960 / 2 / 100 gives an orthographic size of 4.8 world units.
 		cam.orthographicSize = cam_height / 2.0f / pixelPerUnit;

@@ -745,7 +745,7 @@ public class GameMain : MonoBehaviour
 		}
 		
 		// 初期化
-		float IniAspectXZ = (float)Screen.height / (float)Screen.width;
+		float IniAspectXZ = (float)Screen.height / Screen.width;
 		float CamAspectXZ = cam_height / cam_width;
 		
 		// 1.orthographicSizeの調整
@@ -2605,7 +2605,7 @@ public class GameMain : MonoBehaviour
 
 	//ViewSwitching_Touch 視点変更のためのビュー切り替え処理
 	void ViewSwitching_Touch(string S) {
-		if(S.ToString() == "Bottom"){
+		if(S == "Bottom"){
 			Debug.Log("aaa");
 			ViewSpot = 0;
 			SoundManager.Instance.PlaySE(SE_VIEWCHANGE);
